@@ -1,0 +1,20 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class ShowHiScores : MonoBehaviour
+{
+	public string saveName;
+
+	public string number;
+
+	public Text text;
+	
+	private void Start()
+	{
+		// An unsaved slot reads as 0.
+		this.text.text = RuntimeServices.op_Addition(this.number, PlayerPrefs.GetInt(this.saveName));
+	}
+}
