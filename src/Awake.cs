@@ -13,17 +13,16 @@ public class @Awake : MonoBehaviour
 	
 	IEnumerator Start()
 	{
-		// WaitForSeconds runs on scaled time, so waiting with a time scale of zero may never
-		// resume.
+		// The waits run in real time, as the time scale is zero meanwhile.
 		Time.timeScale = 0;
 		one.SetActive(true);
-		yield return new WaitForSeconds(1);
+		yield return new WaitForSecondsRealtime(1);
 		one.SetActive(false);
 		two.SetActive(true);
-		yield return new WaitForSeconds(1);
+		yield return new WaitForSecondsRealtime(1);
 		two.SetActive(false);
 		three.SetActive(true);
-		yield return new WaitForSeconds(1);
+		yield return new WaitForSecondsRealtime(1);
 		three.SetActive(false);
 		Time.timeScale = 1;
 	}

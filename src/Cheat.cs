@@ -28,14 +28,12 @@ public class Cheat : MonoBehaviour {
 	public void OnCheat(){
 		PlayerPrefs.SetInt("Storage",Value);
 	}
-	/// <summary>
-	/// Thunder ownership is not included here.
-	/// </summary>
 	public void OnResetChar()
 		{
 		PlayerPrefs.SetInt("ShamanStatesv",ResetCharStateValue);
 		PlayerPrefs.SetInt("ThugStatesv",ResetCharStateValue);
 		PlayerPrefs.SetInt("MadmanStatesv",ResetCharStateValue);
+		PlayerPrefs.SetInt("ThunderStatesv",ResetCharStateValue);
 		}
 	public void OnResetSkill()
 		{

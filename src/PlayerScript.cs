@@ -93,7 +93,6 @@ public class PlayerScript : MonoBehaviour
 		// elsewhere.
 		this.GetComponent<Animation>()["run"].speed = 2f;
 		SpriteRenderer spriteRenderer = (SpriteRenderer)this.hitFx.GetComponent(typeof(SpriteRenderer));
-		// hitState is only ever 1 or 2 (see Hit), so the hit3 branch is never taken.
 		if (this.hitState == 1)
 		{
 			spriteRenderer.sprite = this.hit1;
@@ -242,8 +241,8 @@ public class PlayerScript : MonoBehaviour
 	{
 		this.GetComponent<AudioSource>().PlayOneShot(this.hitSfx);
 		this.hitFx.SetActive(true);
-		// Random.Range with ints excludes the upper bound, giving 1 or 2.
-		this.hitState = UnityEngine.Random.Range(1, 3);
+		// Random.Range with ints excludes the upper bound, giving 1, 2 or 3.
+		this.hitState = UnityEngine.Random.Range(1, 4);
 		yield return new WaitForSeconds(0.1f);
 		this.hitFx.SetActive(false);
 		((Pocong)this.pocong.GetComponent(typeof(Pocong))).state++;
@@ -257,7 +256,7 @@ public class PlayerScript : MonoBehaviour
 	{
 		this.GetComponent<AudioSource>().PlayOneShot(this.hitSfx);
 		this.hitFxUp.SetActive(true);
-		this.hitState = UnityEngine.Random.Range(1, 3);
+		this.hitState = UnityEngine.Random.Range(1, 4);
 		yield return new WaitForSeconds(0.1f);
 		this.hitFxUp.SetActive(false);
 		((Pocong)this.pocong.GetComponent(typeof(Pocong))).state++;

@@ -15,9 +15,8 @@ public class bgMove : MonoBehaviour
 		Vector3 position = this.gameObject.transform.position;
 		position.x = x;
 		this.gameObject.transform.position = position;
-		// Snaps to end as soon as x is at or above begin, so begin should lie left of the start
-		// position.
-		if (!(this.gameObject.transform.position.x < this.begin))
+		// Jumps to end once past begin, so the background loops.
+		if (this.gameObject.transform.position.x < this.begin)
 		{
 			float x2 = this.end;
 			Vector3 position2 = this.gameObject.transform.position;
