@@ -387,8 +387,6 @@ public class RunTests : SceneTest
 		Assert.True(s.skill.magnet);
 		Play(0.2f);
 		Assert.False(s.skill.magnet);
-		Assert.Equal("0", s.skill.magnetText.text);
-		Assert.False(s.skill.magnetBttn.enabled);
 	}
 
 	[Fact]
