@@ -82,9 +82,8 @@ namespace UnityEngine
 				if (Call(b, "Start") is IEnumerator routine)
 					b.StartCoroutine(routine);
 			}
-			foreach (var b in Live().Where(b => b.started && b.enabled))
-				if (b.gameObject.activeSelf)
-					Call(b, "Update");
+			foreach (var b in Live().Where(b => b.started && b.enabled && b.gameObject.activeSelf))
+				Call(b, "Update");
 			foreach (var c in coroutines.ToList())
 			{
 				if (c.owner.destroyed)
