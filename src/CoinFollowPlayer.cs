@@ -13,12 +13,11 @@ public class CoinFollowPlayer : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool active = true;
 		 skill = GameObject.Find ("Skills");
 		 // Looked up every frame by name, so the objects must be named exactly "Skills" and
 		 // "player".
 		 player = GameObject.Find ("player").transform;
-		if (((Skills)skill.GetComponent(typeof(Skills))).magnet == active)
+		if (((Skills)skill.GetComponent(typeof(Skills))).magnet)
 		{
 		transform.position = Vector3.Lerp(transform.position,player.position,2 * Time.deltaTime);
 		}

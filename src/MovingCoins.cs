@@ -19,7 +19,6 @@ public class MovingCoins : MonoBehaviour {
 	}
 	// Update is called once per frame
 	public virtual void Update () {
-		bool skillActive=true;
 		GameObject skill = GameObject.Find ("Skills");
 		Transform player = GameObject.Find ("player").transform;
 		if (!((Skills)skill.GetComponent(typeof(Skills))).magnet)
@@ -27,7 +26,7 @@ public class MovingCoins : MonoBehaviour {
 		// Scrolling stops while the magnet is on, so a magnet coin only follows the player.
 		transform.Translate (Vector2.right * -speed * Time.deltaTime);
 		}
-		if (((Skills)skill.GetComponent(typeof(Skills))).magnet == skillActive)
+		if (((Skills)skill.GetComponent(typeof(Skills))).magnet)
 		{
 		// Lerp by 2 times deltaTime closes about a third of the gap each frame at 60 fps, easing
 		// in.

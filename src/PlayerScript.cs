@@ -77,13 +77,11 @@ public class PlayerScript : MonoBehaviour
 		this.dontFly.SetActive(false);
 		// Collider height and center are reset to the standing values; slideF restores these same
 		// numbers when a slide ends, so change both places together.
-		float x = -0.0007f;
 		Vector3 center = ((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).center;
-		center.y = x;
+		center.y = -0.0007f;
 		((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).center = center;
-		float y = 0.059f;
 		Vector3 size = ((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).size;
-		size.y = y;
+		size.y = 0.059f;
 		((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).size = size;
 	}
 	
@@ -186,28 +184,23 @@ public class PlayerScript : MonoBehaviour
 		this._isSlide = true;
 		// Lowers and shrinks the collider to about a quarter of standing height (0.059 to 0.0144)
 		// so overhead obstacles pass above.
-		float x = -0.022f;
 		Vector3 center = ((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).center;
-		center.y = x;
+		center.y = -0.022f;
 		((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).center = center;
-		float y = 0.01444121f;
 		Vector3 size = ((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).size;
-		size.y = y;
+		size.y = 0.01444121f;
 		((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).size = size;
 		// The slide lasts 1.3 s of scaled time; slidePressed is cleared only afterwards, so
 		// presses during a slide are ignored.
 		yield return new WaitForSeconds(1.3f);
 		this._isSlide = false;
-		float y2 = -0.0007f;
 		Vector3 center2 = ((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).center;
-		center2.y = y2;
+		center2.y = -0.0007f;
 		((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).center = center2;
-		float y3 = 0.059f;
 		Vector3 size2 = ((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).size;
-		size2.y = y3;
+		size2.y = 0.059f;
 		((BoxCollider)this.gameObject.GetComponent(typeof(BoxCollider))).size = size2;
 		this.slidePressed = false;
-		yield break;
 	}
 	
 	private IEnumerator jumpF()
@@ -220,7 +213,6 @@ public class PlayerScript : MonoBehaviour
 		yield return new WaitForSeconds(1.4f);
 		this._isJump = false;
 		this.jumpPressed = false;
-		yield break;
 	}
 	
 	private IEnumerator Die()
@@ -234,7 +226,6 @@ public class PlayerScript : MonoBehaviour
 		// Only this component is destroyed; the GameObject stays, and input and pause handling
 		// stop with it.
 		UnityEngine.Object.Destroy(this);
-		yield break;
 	}
 	
 	private IEnumerator Hit()
@@ -249,7 +240,6 @@ public class PlayerScript : MonoBehaviour
 		this._isHit = true;
 		yield return new WaitForSeconds(0.9f);
 		this._isHit = false;
-		yield break;
 	}
 	
 	private IEnumerator HitUp()
@@ -263,7 +253,6 @@ public class PlayerScript : MonoBehaviour
 		this._isHit = true;
 		yield return new WaitForSeconds(0.9f);
 		this._isHit = false;
-		yield break;
 	}
 	
 	private void OnTriggerEnter(Collider collider)

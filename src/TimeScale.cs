@@ -9,6 +9,6 @@ public class TimeScale : MonoBehaviour
 	private void Start()
 	{
 		// Resets speed on scene load, since pause may have left it at 0.
-		Time.timeScale = (float)this.value;
+		Time.timeScale = this.value;
 	}
 }

@@ -11,16 +11,14 @@ public class bgMove : MonoBehaviour
 	private void Update()
 	{
 		// Scrolls left at 5 units per second.
-		float x = this.gameObject.transform.position.x - 5f * Time.deltaTime;
 		Vector3 position = this.gameObject.transform.position;
-		position.x = x;
+		position.x -= 5f * Time.deltaTime;
 		this.gameObject.transform.position = position;
 		// Jumps to end once past begin, so the background loops.
 		if (this.gameObject.transform.position.x < this.begin)
 		{
-			float x2 = this.end;
 			Vector3 position2 = this.gameObject.transform.position;
-			position2.x = x2;
+			position2.x = this.end;
 			this.gameObject.transform.position = position2;
 		}
 	}
