@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +19,6 @@ public class SaveSlots : MonoBehaviour
 	{
 		// Overwrites the slot with the current coin count, even if lower than the stored value.
 		PlayerPrefs.SetInt(this.saveName, ((CoinValue)this.score.GetComponent(typeof(CoinValue))).value);
-		this.text.text = RuntimeServices.op_Addition(string.Empty, this.saveNotice);
+		this.text.text = this.saveNotice;
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,6 +14,6 @@ public class ShowHiScores : MonoBehaviour
 	private void Start()
 	{
 		// An unsaved slot reads as 0.
-		this.text.text = RuntimeServices.op_Addition(this.number, PlayerPrefs.GetInt(this.saveName));
+		this.text.text = this.number + PlayerPrefs.GetInt(this.saveName);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,6 +11,6 @@ public class YourScore : MonoBehaviour
 	
 	private void Update()
 	{
-		this.yourScore.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("You got ", ((CoinValue)this.score.GetComponent(typeof(CoinValue))).value), " Coins");
+		this.yourScore.text = "You got " + ((CoinValue)this.score.GetComponent(typeof(CoinValue))).value + " Coins";
 	}
 }
