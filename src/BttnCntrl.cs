@@ -6,8 +6,8 @@ public class BttnCntrl : MonoBehaviour {
 	/// Sets a flag that the player script reads. The player object must be named "player".
 	/// </summary>
 	public void onJump(){
-		GameObject touchButton = GameObject.Find("player");
-		((PlayerScript)touchButton.GetComponent(typeof(PlayerScript))).jumpPressed = true;
+		GameObject player = GameObject.Find("player");
+		((PlayerScript)player.GetComponent(typeof(PlayerScript))).jumpPressed = true;
 	}
 	public void onSlide(){
 		var script = (PlayerScript)GameObject.Find("player").GetComponent(typeof(PlayerScript));

@@ -20,7 +20,7 @@ public class DayNightState : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 	var systemTime = System.DateTime.Now.Hour;
-	bool state = ((PlayerScript)player.GetComponent(typeof(PlayerScript)))._isDie;
+	bool isDie = ((PlayerScript)player.GetComponent(typeof(PlayerScript)))._isDie;
 		// Night is 19:00 to 05:59, day is 06:00 to 16:59 and dusk is 17:00 to 18:59. Together they
 		// cover all 24 hours.
 		if (systemTime >= 19 || systemTime <= 5)
@@ -29,10 +29,10 @@ public class DayNightState : MonoBehaviour {
 			sun.color = nightLight;
 			moon.SetActive (true);
 			// The sun stick shows at night only while the player is alive.
-			if(!state){
+			if(!isDie){
 				sunStick.SetActive (true);
 			}
-			if(state){
+			if(isDie){
 				sunStick.SetActive (false);
 			}
 		}
