@@ -28,8 +28,8 @@ public class MovingCoins : MonoBehaviour {
 		}
 		if (((Skills)skill.GetComponent(typeof(Skills))).magnet)
 		{
-		// Lerp by 2 times deltaTime closes about a third of the gap each frame at 60 fps, easing
-		// in.
+		// Lerp by 2 times deltaTime closes about a thirtieth of the gap each frame at 60 fps,
+		// easing in.
 		transform.position = Vector3.Lerp(transform.position,player.position,2 * Time.deltaTime);
 		}
 		

@@ -300,7 +300,7 @@ public class Skills : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Chaser state 4 holds for about 11 s, then it is moved back to zeroPos and reset to state 0.
+	/// Chaser state 4 holds for 12 s, then it is moved back to zeroPos and reset to state 0.
 	/// </summary>
 	public IEnumerator sandale ()
 	{

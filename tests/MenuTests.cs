@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 15 to 21: the menus.</summary>
+/// <summary>The menus.</summary>
 public class MenuTests : SceneTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 14: the run, in the example's run scene.</summary>
+/// <summary>The run, in the example's run scene.</summary>
 public class RunTests : SceneTest
 {
 	readonly RunScene s;
