@@ -42,11 +42,12 @@ public class AutoChangeMap : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Sending the player back to the menu sets levelID to 0 before loading, so the loading screen
-	/// opens MainMenu.
+	/// Sending the player back to the menu sets levelID to 0 and saves MainMenu as the level before
+	/// loading, so the loading screen opens MainMenu.
 	/// </summary>
 	public virtual void BTM(){
 		levelID = 0;
+		PlayerPrefs.SetString("Level", "MainMenu");
 		Application.LoadLevel("Loading");
 	}
 }

@@ -20,7 +20,9 @@ public class DayNightState : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 	var systemTime = System.DateTime.Now.Hour;
-	bool isDie = ((PlayerScript)player.GetComponent(typeof(PlayerScript)))._isDie;
+	// The death removes PlayerScript, so a missing one counts as dead.
+	PlayerScript script = (PlayerScript)player.GetComponent(typeof(PlayerScript));
+	bool isDie = script == null || script._isDie;
 		// Night is 19:00 to 05:59, day is 06:00 to 16:59 and dusk is 17:00 to 18:59. Together they
 		// cover all 24 hours.
 		if (systemTime >= 19 || systemTime <= 5)

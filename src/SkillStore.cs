@@ -25,7 +25,9 @@ public class SkillStore : MonoBehaviour {
 	public Text magnetD;
 	// Use this for initialization
 	public void Start () {
-	
+		runMax = PlayerPrefs.GetInt("runValue") >= 50;
+		xpldMax = PlayerPrefs.GetInt("dissapearValue") >= 50;
+		magnetMax = PlayerPrefs.GetInt("magnetValue") >= 50;
 	}
 	
 	// Update is called once per frame
@@ -43,8 +45,7 @@ public class SkillStore : MonoBehaviour {
 		xpldTxt.text = ""+xpldPrice;
 		magnetTxt.text = ""+magnetPrice;
 
-		// The Max flags are only set by the buy handlers, so after a reload they start false until
-		// the next purchase.
+		// The Max flags are set from the stored counts at start and by the buy handlers after.
 		if(runMax){
 			runBttn.enabled = false;
 			runD.text = "Max";

@@ -202,6 +202,8 @@ public class RunTests : SceneTest
 		Assert.False(s.pauseBttn.activeSelf);
 		Assert.Null(s.player.GetComponent<PlayerScript>());
 		Assert.Equal("You got 3 Coins", s.dieEvent.GetComponent<Text>().text);
+		s.dayNight.Update();
+		Assert.False(s.dayNight.sunStick.activeSelf);
 	}
 
 	[Fact]
@@ -496,7 +498,8 @@ public class RunTests : SceneTest
 		map = new GameObject("autoLoad").AddComponent<AutoChangeMap>();
 		map.min = map.max = 60;
 		Frame();
-		map.BTM();
+		// The button's press comes after the map's Update in that frame.
+		map.InvokeRepeating("BTM", 0, 1);
 		Frame();
 		Assert.Equal("MainMenu", PlayerPrefs.GetString("Level"));
 		Assert.Equal("Loading", Application.loadedLevelName);
