@@ -223,7 +223,8 @@ public class PlayerScript : MonoBehaviour
 		this.cntrlBttn.SetActive(false);
 		this.pauseBttn.SetActive(false);
 		// Only this component is destroyed; the GameObject stays, and input and pause handling
-		// stop with it.
+		// stop with it. The map changer is turned off first, as nothing holds its change back after.
+		((AutoChangeMap)this.autoLoad.GetComponent(typeof(AutoChangeMap))).enabled = false;
 		UnityEngine.Object.Destroy(this);
 	}
 	

@@ -204,6 +204,9 @@ public class RunTests : SceneTest
 		Assert.Equal("You got 3 Coins", s.dieEvent.GetComponent<Text>().text);
 		s.dayNight.Update();
 		Assert.False(s.dayNight.sunStick.activeSelf);
+		s.map.willChange = true;
+		Frame();
+		Assert.Equal("", Application.loadedLevelName);
 	}
 
 	[Fact]
